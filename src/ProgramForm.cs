@@ -938,11 +938,11 @@ namespace ClientProgrammingSoftwave
             //找到设置信道的数量
             ushort channelMask = listByte[index][19];
             // The channel mask is frame bytes 19..20, high byte first. Channels are counted from
-            // bit 0 up to the first clear bit. For example, 0x00FF gives 8 and 0x00F7 gives 3.
+            // bit 0 up to the first set bit. For example, 0xFF00 gives 8 and 0xFFF8 gives 3.
             channelMask = (ushort)((channelMask << 8) + listByte[index][20]);
             for (int i = 0; i < 16; i++)
             {
-                if ((channelMask & (1 << i)) != 0)
+                if ((channelMask & (1 << i)) == 0)
                 {
                     channelNum++;
                 }
@@ -981,7 +981,7 @@ namespace ClientProgrammingSoftwave
             // works in both.
             MainForm.dtDeviceInfo.Rows[0]["DeviceType"] = MainForm.DEVICE_TYPE[deviceTypeIndex];//设置串口设备信息表对讲机类型数据
 
-            // The scan mask is frame bytes 17..18. Here a set bit marks the channel as ScanAdd.
+            // The scan mask is frame bytes 17..18. A cleared bit marks the channel as ScanAdd.
             ushort scanList = (ushort)((listByte[index][17] << 8) + listByte[index][18]);//扫描扫描平行表
 
             //更新基本数据
@@ -1036,7 +1036,7 @@ namespace ClientProgrammingSoftwave
                 // on.
                 MainForm.listChannelInfo[0].Rows[i]["ChannelName"] = "信道" + (i + 1);//信道名称
                 //扫描扫描平行表
-                if ((scanList & (1 << i)) != 0)
+                if ((scanList & (1 << i)) == 0)
                 {
                     MainForm.listChannelInfo[0].Rows[i]["ScanAdd"] = true;
                 }
