@@ -45,9 +45,17 @@ namespace ClientProgrammingSoftwave
             comboBox_ComPort.Items.Add("无");
             comboBox_ComPort.Items.AddRange(SerialPort.GetPortNames());
             comboBox_ComPort.SelectedItem = comPort;
-            dataGridView_DeviceInfo.DataSource = dtDeviceInfo;
-            dataGridView_BaseConfig.DataSource = dtBaseConfigInfo;
-            dataGridView_Channel.DataSource = listChannelInfo[0];
+            BindTables(true);
+        }
+
+        /// <summary>
+        /// 绑定或解除三个表格与表的绑定
+        /// </summary>
+        private void BindTables(bool bind)
+        {
+            dataGridView_DeviceInfo.DataSource = bind ? dtDeviceInfo : null;
+            dataGridView_BaseConfig.DataSource = bind ? dtBaseConfigInfo : null;
+            dataGridView_Channel.DataSource = bind ? listChannelInfo[0] : null;
         }
 
         /// <summary>
@@ -61,22 +69,18 @@ namespace ClientProgrammingSoftwave
         }
 
         /// <summary>
-        /// 点击读频时处理事件
+        /// 点击读频时处理事件，读频期间表格不绑定，读完后重新显示表中的数据
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void button_Read_Click(object sender, EventArgs e)
         {
+            BindTables(false);
             using (ProgramForm programForm = new ProgramForm(false))
             {
-                if (programForm.ShowDialog() == DialogResult.OK)
-                {
-                    //显示读出的数据
-                    dataGridView_DeviceInfo.Refresh();
-                    dataGridView_BaseConfig.Refresh();
-                    dataGridView_Channel.Refresh();
-                }
+                programForm.ShowDialog();
             }
+            BindTables(true);
         }
 
         /// <summary>

@@ -44,6 +44,7 @@ public class ProgramTests
 
         Assert.Equal(new[] { "读频", "读频成功!" }, Ui.Run("button_Read", "读频", "OK"));
         Assert.Equal(2, MainForm.channelNum);
+        Assert.Equal(2, Ui.ShownChannels);
         Assert.Equal(MainForm.DEVICE_TYPE[0], MainForm.dtDeviceInfo.Rows[0]["DeviceType"]);
         Assert.Equal(3, MainForm.dtBaseConfigInfo.Rows[0]["NoiseLevel"]);
         Assert.Equal(new[]

@@ -19,6 +19,11 @@ using Xunit;
 static class Ui
 {
     /// <summary>
+    /// The channel rows the main window's grid showed when the last run ended.
+    /// </summary>
+    public static int ShownChannels;
+
+    /// <summary>
     /// A fresh radio on the selected port, and the device table's defaults.
     /// </summary>
     public static void Reset()
@@ -78,6 +83,8 @@ static class Ui
                 main.Show();
                 timer.Start();
                 ((Button)main.Controls[mainButton]).PerformClick();
+                DataGridView grid = (DataGridView)main.Controls["dataGridView_Channel"];
+                ShownChannels = grid.Rows.Count - (grid.AllowUserToAddRows ? 1 : 0);
             }
         });
         thread.SetApartmentState(ApartmentState.STA);
