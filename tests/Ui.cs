@@ -42,55 +42,70 @@ static class Ui
     public static List<string> Run(string mainButton, params string[] answers)
     {
         List<string> seen = new List<string>();
+        Exception error = null;
         Thread thread = new Thread(() =>
         {
-            Queue<string> queue = new Queue<string>(answers);
-            bool pending = false;
-            using (MainForm main = new MainForm())
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            try
             {
-                timer.Tick += (s, e) =>
-                {
-                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                    if (pending || top == null || top == main || queue.Count == 0
-                        || (queue.Peek() != "×" && top.Controls.OfType<Button>().Any(b => !b.Enabled)))
-                    {
-                        return;
-                    }
-                    string answer = queue.Dequeue();
-                    FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    seen.Add(text != null ? (string)text.GetValue(top) : top.Text);
-                    Button button = top.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
-                    if (button == null && answer != "×")
-                    {
-                        top.Controls.OfType<TextBox>().First().Text = answer;
-                        button = (Button)top.AcceptButton;
-                    }
-                    pending = true;
-                    top.BeginInvoke(new Action(() =>
-                    {
-                        pending = false;
-                        if (button != null)
-                        {
-                            button.PerformClick();
-                        }
-                        else
-                        {
-                            top.Close();
-                        }
-                    }));
-                };
-                main.Show();
-                timer.Start();
-                ((Button)main.Controls[mainButton]).PerformClick();
-                DataGridView grid = (DataGridView)main.Controls["dataGridView_Channel"];
-                ShownChannels = grid.Rows.Count - (grid.AllowUserToAddRows ? 1 : 0);
+                RunOn(seen, mainButton, answers);
+            }
+            catch (Exception ex)
+            {
+                error = ex;
             }
         });
         thread.SetApartmentState(ApartmentState.STA);
         thread.IsBackground = true;
         thread.Start();
         Assert.True(thread.Join(TimeSpan.FromSeconds(30)), "timed out; answered: " + string.Join(" | ", seen));
+        Assert.Null(error);
         return seen;
+    }
+
+    static void RunOn(List<string> seen, string mainButton, string[] answers)
+    {
+        Queue<string> queue = new Queue<string>(answers);
+        bool pending = false;
+        using (MainForm main = new MainForm())
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (pending || top == null || top == main || queue.Count == 0
+                    || (queue.Peek() != "×" && top.Controls.OfType<Button>().Any(b => !b.Enabled)))
+                {
+                    return;
+                }
+                string answer = queue.Dequeue();
+                // Mono's message box keeps its text in this field.
+                FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                seen.Add(text != null ? (string)text.GetValue(top) : top.Text);
+                Button button = top.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                if (button == null && answer != "×")
+                {
+                    top.Controls.OfType<TextBox>().First().Text = answer;
+                    button = (Button)top.AcceptButton;
+                }
+                pending = true;
+                top.BeginInvoke(new Action(() =>
+                {
+                    pending = false;
+                    if (button != null)
+                    {
+                        button.PerformClick();
+                    }
+                    else
+                    {
+                        top.Close();
+                    }
+                }));
+            };
+            main.Show();
+            timer.Start();
+            ((Button)main.Controls[mainButton]).PerformClick();
+            // Less the grid's row for a new entry.
+            ShownChannels = ((DataGridView)main.Controls["dataGridView_Channel"]).Rows.Count - 1;
+        }
     }
 }
