@@ -775,14 +775,14 @@ namespace ClientProgrammingSoftwave
                             double ff = Convert.ToDouble(MainForm.listChannelInfo[0].Rows[index]["RxFreq"]);
                             // The frequency is taken in MHz and sent as whole Hz, big-endian. For
                             // example, 438.5 becomes 438500000 (0x1A22FAA0). Digits below 1 Hz are
-                            // truncated.
-                            int temp = (int)(ff * 1e6);
+                            // rounded.
+                            int temp = (int)Math.Round(ff * 1e6);
                             dataBuff[6] = (byte)((uint)temp >> 24);
                             dataBuff[7] = (byte)((uint)temp >> 16);
                             dataBuff[8] = (byte)((uint)temp >> 8);
                             dataBuff[9] = (byte)((uint)temp);
                             ff = Convert.ToDouble(MainForm.listChannelInfo[0].Rows[index]["TxFreq"]);
-                            temp = (int)(ff * 1e6);
+                            temp = (int)Math.Round(ff * 1e6);
                             dataBuff[10] = (byte)((uint)temp >> 24);
                             dataBuff[11] = (byte)((uint)temp >> 16);
                             dataBuff[12] = (byte)((uint)temp >> 8);
