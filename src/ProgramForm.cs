@@ -633,7 +633,7 @@ namespace ClientProgrammingSoftwave
 
             dataBuff[0] = (byte)'L';
             dataBuff[1] = (byte)'T';
-            dataBuff[2] = (byte)0x32;
+            dataBuff[2] = 0x32;
             dataBuff[3] = cmdType;
             dataBuff[4] = cmdPart1;
             dataBuff[5] = cmdPart2;
@@ -777,16 +777,16 @@ namespace ClientProgrammingSoftwave
                             // example, 438.5 becomes 438500000 (0x1A22FAA0). Digits below 1 Hz are
                             // rounded.
                             int temp = (int)Math.Round(ff * 1e6);
-                            dataBuff[6] = (byte)((uint)temp >> 24);
-                            dataBuff[7] = (byte)((uint)temp >> 16);
-                            dataBuff[8] = (byte)((uint)temp >> 8);
-                            dataBuff[9] = (byte)((uint)temp);
+                            dataBuff[6] = (byte)(temp >> 24);
+                            dataBuff[7] = (byte)(temp >> 16);
+                            dataBuff[8] = (byte)(temp >> 8);
+                            dataBuff[9] = (byte)temp;
                             ff = Convert.ToDouble(MainForm.listChannelInfo[0].Rows[index]["TxFreq"]);
                             temp = (int)Math.Round(ff * 1e6);
-                            dataBuff[10] = (byte)((uint)temp >> 24);
-                            dataBuff[11] = (byte)((uint)temp >> 16);
-                            dataBuff[12] = (byte)((uint)temp >> 8);
-                            dataBuff[13] = (byte)((uint)temp);
+                            dataBuff[10] = (byte)(temp >> 24);
+                            dataBuff[11] = (byte)(temp >> 16);
+                            dataBuff[12] = (byte)(temp >> 8);
+                            dataBuff[13] = (byte)temp;
                             temp = 0;
                             // The mode byte holds power in bit 7, the transmit limit in bits 6..5
                             // and the bandwidth in bits 4..3. Values wider than their field spill
@@ -817,22 +817,22 @@ namespace ClientProgrammingSoftwave
                                     // CTCSS is sent in tenths of a hertz. For example, 88.5
                                     // becomes 885 (0x0375).
                                     temp = (int)(ctcss * 10);
-                                    dataBuff[16] = (byte)((uint)temp >> 8);
-                                    dataBuff[17] = (byte)((uint)temp);
+                                    dataBuff[16] = (byte)(temp >> 8);
+                                    dataBuff[17] = (byte)temp;
                                     break;
                                 case 2:
                                     dataBuff[15] |= 0x80;
                                     // The DCS code is stored as octal digits. For example, "023"
                                     // parses to 19 and is sent as 0x0013.
                                     temp = Convert.ToInt32(Convert.ToString(MainForm.listChannelInfo[0].Rows[index]["Rx_DCS"]), 8);
-                                    dataBuff[16] = (byte)((uint)temp >> 8);
-                                    dataBuff[17] = (byte)((uint)temp);
+                                    dataBuff[16] = (byte)(temp >> 8);
+                                    dataBuff[17] = (byte)temp;
                                     break;
                                 case 3:
                                     dataBuff[15] |= 0xc0;
                                     temp = Convert.ToInt32(Convert.ToString(MainForm.listChannelInfo[0].Rows[index]["Rx_DCS"]), 8);
-                                    dataBuff[16] = (byte)((uint)temp >> 8);
-                                    dataBuff[17] = (byte)((uint)temp);
+                                    dataBuff[16] = (byte)(temp >> 8);
+                                    dataBuff[17] = (byte)temp;
                                     break;
                                 default:
                                     break;
@@ -849,20 +849,20 @@ namespace ClientProgrammingSoftwave
                                     dataBuff[15] |= 0x10;
                                     double ctcss = Convert.ToDouble(MainForm.listChannelInfo[0].Rows[index]["Tx_CTCSS"]);
                                     temp = (int)(ctcss * 10);
-                                    dataBuff[18] = (byte)((uint)temp >> 8);
-                                    dataBuff[19] = (byte)((uint)temp);
+                                    dataBuff[18] = (byte)(temp >> 8);
+                                    dataBuff[19] = (byte)temp;
                                     break;
                                 case 2:
                                     dataBuff[15] |= 0x20;
                                     temp = Convert.ToInt32(Convert.ToString(MainForm.listChannelInfo[0].Rows[index]["Tx_DCS"]), 8);
-                                    dataBuff[18] = (byte)((uint)temp >> 8);
-                                    dataBuff[19] = (byte)((uint)temp);
+                                    dataBuff[18] = (byte)(temp >> 8);
+                                    dataBuff[19] = (byte)temp;
                                     break;
                                 case 3:
                                     dataBuff[15] |= 0x30;
                                     temp = Convert.ToInt32(Convert.ToString(MainForm.listChannelInfo[0].Rows[index]["Tx_DCS"]), 8);
-                                    dataBuff[18] = (byte)((uint)temp >> 8);
-                                    dataBuff[19] = (byte)((uint)temp);
+                                    dataBuff[18] = (byte)(temp >> 8);
+                                    dataBuff[19] = (byte)temp;
                                     break;
                                 default:
                                     break;
