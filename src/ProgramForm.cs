@@ -219,7 +219,7 @@ namespace ClientProgrammingSoftwave
                 {
                     // Open fails here when the port is missing or busy. The flag is still false
                     // then, so the form can be closed.
-                    MessageBox.Show(ex.Message.ToString(), "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(ex.Message, "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -1025,10 +1025,9 @@ namespace ClientProgrammingSoftwave
             MainForm.listChannelInfo[0].Clear();
             for (byte i = 0; i < MainForm.channelNum; i++)
             {
-                int j = i * 16;
                 // Channel i is stored under part 1 with part2 equal to i*16. For example, channel
                 // 2 is block 0x20.
-                index = findUpdateData(0x03, 1, (byte)j);
+                index = findUpdateData(0x03, 1, (byte)(i * 16));
                 DataRow row = MainForm.listChannelInfo[0].NewRow();
                 MainForm.listChannelInfo[0].Rows.Add(row);
 
@@ -1085,22 +1084,19 @@ namespace ClientProgrammingSoftwave
                         MainForm.listChannelInfo[0].Rows[i]["Rx_DCS"] = "017";
                         break;
                     case 1:
-                        double fs = temp / 10.0;
-                        MainForm.listChannelInfo[0].Rows[i]["Rx_CTCSS"] = string.Format("{0:F1}", fs);//Rx_CTCSS
+                        MainForm.listChannelInfo[0].Rows[i]["Rx_CTCSS"] = string.Format("{0:F1}", temp / 10.0);//Rx_CTCSS
                         MainForm.listChannelInfo[0].Rows[i]["Rx_DCS"] = "017";
                         break;
                     case 2:
                         MainForm.listChannelInfo[0].Rows[i]["Rx_CTCSS"] = "63.0";
                         // The 16-bit value is written out in octal digits and kept as those
                         // digits. For example, 19 becomes "23", then "023".
-                        string strTemp = Convert.ToString(temp, 8);
-                        temp = Convert.ToInt32(strTemp);
+                        temp = Convert.ToInt32(Convert.ToString(temp, 8));
                         MainForm.listChannelInfo[0].Rows[i]["Rx_DCS"] = string.Format("{0:D3}", temp);//Rx_DCS
                         break;
                     case 3:
                         MainForm.listChannelInfo[0].Rows[i]["Rx_CTCSS"] = "63.0";
-                        strTemp = Convert.ToString(temp, 8);
-                        temp = Convert.ToInt32(strTemp);
+                        temp = Convert.ToInt32(Convert.ToString(temp, 8));
                         MainForm.listChannelInfo[0].Rows[i]["Rx_DCS"] = string.Format("{0:D3}", temp);//Rx_DCS
                         break;
                     default:
@@ -1117,20 +1113,17 @@ namespace ClientProgrammingSoftwave
                         MainForm.listChannelInfo[0].Rows[i]["Tx_DCS"] = "017";
                         break;
                     case 1:
-                        double fs = temp / 10.0;
-                        MainForm.listChannelInfo[0].Rows[i]["Tx_CTCSS"] = string.Format("{0:F1}", fs);//Tx_CTCSS
+                        MainForm.listChannelInfo[0].Rows[i]["Tx_CTCSS"] = string.Format("{0:F1}", temp / 10.0);//Tx_CTCSS
                         MainForm.listChannelInfo[0].Rows[i]["Tx_DCS"] = "017";
                         break;
                     case 2:
                         MainForm.listChannelInfo[0].Rows[i]["Tx_CTCSS"] = "63.0";
-                        string strTemp = Convert.ToString(temp, 8);
-                        temp = Convert.ToInt32(strTemp);
+                        temp = Convert.ToInt32(Convert.ToString(temp, 8));
                         MainForm.listChannelInfo[0].Rows[i]["Tx_DCS"] = string.Format("{0:D3}", temp);//Tx_DCS
                         break;
                     case 3:
                         MainForm.listChannelInfo[0].Rows[i]["Tx_CTCSS"] = "63.0";
-                        strTemp = Convert.ToString(temp, 8);
-                        temp = Convert.ToInt32(strTemp);
+                        temp = Convert.ToInt32(Convert.ToString(temp, 8));
                         MainForm.listChannelInfo[0].Rows[i]["Tx_DCS"] = string.Format("{0:D3}", temp);//Tx_DCS
                         break;
                     default:
@@ -1205,8 +1198,7 @@ namespace ClientProgrammingSoftwave
                     break;
                 }
             }
-            string srcStr = Encoding.GetEncoding("GBK").GetString(src.Skip(srcIndex).Take(i).ToArray());
-            return srcStr;
+            return Encoding.GetEncoding("GBK").GetString(src.Skip(srcIndex).Take(i).ToArray());
         }
 
         /// <summary>
@@ -1236,8 +1228,7 @@ namespace ClientProgrammingSoftwave
             int s;
             do
             {
-                TimeSpan spand = DateTime.Now - now;
-                s = spand.Seconds;
+                s = (DateTime.Now - now).Seconds;
                 Application.DoEvents();
             }
             while (s < delayTime);
