@@ -19,7 +19,7 @@ namespace ClientProgrammingSoftwave
         /// <summary>
         /// 对讲机上报的型号代码，与DEVICE_TYPE顺序相同
         /// </summary>
-        public static string[] DEVICE_TYPE1 = { "A1", "B1", "C1" };
+        public static string[] DEVICE_TYPE_CODE = { "A1", "B1", "C1" };
 
         /// <summary>
         /// 设备信息表(一行)

@@ -969,15 +969,15 @@ namespace ClientProgrammingSoftwave
             // The model is up to 4 GBK characters at 5..8, ending at the first zero byte. An
             // unknown model falls back to index 0.
             string strDeviceType = byteArrayToString(listByte[index], 5, 4);
-            for (int i = 0; i < MainForm.DEVICE_TYPE1.Length; i++)
+            for (int i = 0; i < MainForm.DEVICE_TYPE_CODE.Length; i++)
             {
-                if (string.Equals(strDeviceType, MainForm.DEVICE_TYPE1[i]))
+                if (string.Equals(strDeviceType, MainForm.DEVICE_TYPE_CODE[i]))
                 {
                     deviceTypeIndex = i;
                     break;
                 }
             }
-            // This relies on DEVICE_TYPE1 and DEVICE_TYPE having the same order, so one index
+            // This relies on DEVICE_TYPE_CODE and DEVICE_TYPE having the same order, so one index
             // works in both.
             MainForm.dtDeviceInfo.Rows[0]["DeviceType"] = MainForm.DEVICE_TYPE[deviceTypeIndex];//设置串口设备信息表对讲机类型数据
 

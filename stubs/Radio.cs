@@ -28,7 +28,7 @@ namespace ClientProgrammingSoftwave.Stubs
             {
                 memory[i] = 0xff;
             }
-            byte[] model = Encoding.GetEncoding("GBK").GetBytes(MainForm.DEVICE_TYPE1[0]);
+            byte[] model = Encoding.GetEncoding("GBK").GetBytes(MainForm.DEVICE_TYPE_CODE[0]);
             Array.Copy(model, memory, Math.Min(model.Length, 4));
             memory[4] = 1;
             byte[] masks = { 0xff, 0xfe, 0xff, 0xfc };
